@@ -151,10 +151,10 @@ public class LevelClass : MonoBehaviour
     public void goNextSpot()
     {
         // Captured before the index moves, since currentSpot is read from currentSpotIndex.
-        GameObject gg = this.currentSpot.gameObject;
-        gg.playTween(false, delegate(GameObject a)
+        GameObject spotObject = this.currentSpot.gameObject;
+        spotObject.playTween(false, delegate(GameObject a)
         {
-            gg.SetActive(false);
+            spotObject.SetActive(false);
         }, true, -1, -1f);
 
         // Precondition: this is not the last spot.
